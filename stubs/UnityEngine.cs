@@ -215,13 +215,13 @@ namespace UnityEngine {
 	// An empty or failing URL gives an empty texture, as in Unity.
 	public class WWW {
 
+		static readonly HttpClient http = new HttpClient();
 		public readonly Texture2D texture = new Texture2D();
 
 		public WWW(string url)
 		{
 			try {
 				Uri uri = new Uri(url);
-				using HttpClient http = new HttpClient();
 				texture.bytes = uri.IsFile ? File.ReadAllBytes(uri.LocalPath) : http.GetByteArrayAsync(uri).Result;
 			} catch (Exception) {
 			}
