@@ -354,6 +354,7 @@ public class GUIController : MonoBehaviour {
 			PauseGift_Obj.SetActive (false);
 		}
 
+		pause_giftBtn.onClick.RemoveAllListeners ();
 		pause_giftBtn.onClick.AddListener (delegate() 
 		                                       {
 			print ("pause Game");
@@ -364,6 +365,7 @@ public class GUIController : MonoBehaviour {
 			}
 		});
 
+		pause_close.onClick.RemoveAllListeners ();
 		pause_close.onClick.AddListener (delegate() 
 		                                     {
 			PauseGift_Obj.SetActive (false);
@@ -446,6 +448,7 @@ public class GUIController : MonoBehaviour {
 			LevelGift_Obj.SetActive (false);
 		}
 
+		Level_giftBtn.onClick.RemoveAllListeners ();
 		Level_giftBtn.onClick.AddListener (delegate() 
 		                                       {
 			
@@ -456,6 +459,7 @@ public class GUIController : MonoBehaviour {
 			}
 		});
 
+		Level_close.onClick.RemoveAllListeners ();
 		Level_close.onClick.AddListener (delegate() 
 		                                     {
 			LevelGift_Obj.SetActive (false);
@@ -492,6 +496,7 @@ public class GUIController : MonoBehaviour {
 			Exit_ChooseObj.SetActive (false);
 		}
 
+		Exit_Btn.onClick.RemoveAllListeners ();
 		Exit_Btn.onClick.AddListener (delegate() {
 			using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 			using (AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity"))
@@ -500,6 +505,7 @@ public class GUIController : MonoBehaviour {
 			}
 		});
 
+		Exit_close.onClick.RemoveAllListeners ();
 		Exit_close.onClick.AddListener (delegate() {
 			Exit_ChooseObj.SetActive (false);
 
@@ -535,6 +541,7 @@ public class GUIController : MonoBehaviour {
 			Arrow_RightObj.SetActive (false);
 		}
 
+		Arrow_Right_Btn.onClick.RemoveAllListeners ();
 		Arrow_Right_Btn.onClick.AddListener (delegate() {
 			print ("youyoubInabain");
 			using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
@@ -544,6 +551,7 @@ public class GUIController : MonoBehaviour {
 			}
 		});
 		
+		Arrow_Right_close.onClick.RemoveAllListeners ();
 		Arrow_Right_close.onClick.AddListener (delegate() {
 			Arrow_RightObj.SetActive (false);
 
@@ -577,6 +585,7 @@ public class GUIController : MonoBehaviour {
 			Arrow_LeftObj.SetActive (false);
 		}
 
+		Arrow_Left_Btn.onClick.RemoveAllListeners ();
 		Arrow_Left_Btn.onClick.AddListener (delegate() {
 			using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 			using (AndroidJavaObject currentActivity = jc.GetStatic<AndroidJavaObject>("currentActivity"))
@@ -585,6 +594,7 @@ public class GUIController : MonoBehaviour {
 			}
 		});
 		
+		Arrow_Left_close.onClick.RemoveAllListeners ();
 		Arrow_Left_close.onClick.AddListener (delegate() {
 			Arrow_LeftObj.SetActive (false);
 
@@ -660,6 +670,7 @@ public class GUIController : MonoBehaviour {
 			HS_Obj.SetActive (false);
 		}
 
+		HS_Btn.onClick.RemoveAllListeners ();
 		HS_Btn.onClick.AddListener (delegate() {
 			print ("HS_Obj_--------");
 			using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
@@ -669,6 +680,7 @@ public class GUIController : MonoBehaviour {
 			}
 		});
 		
+		HS_Close.onClick.RemoveAllListeners ();
 		HS_Close.onClick.AddListener (delegate() {
 			HS_Obj.SetActive (false);
 
@@ -950,6 +962,7 @@ public class GUIController : MonoBehaviour {
 			Open_ControlsObj.SetActive (false);
 		}
 		
+		Open_ControlsBtn.onClick.RemoveAllListeners ();
 		Open_ControlsBtn.onClick.AddListener (delegate() {
 			print ("Open_ControlsBtn======");
 			using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
@@ -959,6 +972,7 @@ public class GUIController : MonoBehaviour {
 			}
 		});
 
+		Open_ControlsClose.onClick.RemoveAllListeners ();
 		Open_ControlsClose.onClick.AddListener (delegate() {
 			Open_ControlsObj.SetActive (false);
 			

@@ -17,6 +17,11 @@ namespace UnityEngine.UI {
 				calls += call;
 			}
 
+			public void RemoveAllListeners()
+			{
+				calls = delegate { };
+			}
+
 			public void Invoke()
 			{
 				calls();

@@ -224,6 +224,24 @@ public class JobTests {
 	}
 
 	[Theory]
+	[InlineData("Pause_Button", "pause_giftBtn", "pause_close", "Gift_Pause_OnClick")]
+	[InlineData("Open_ChooseLevel1", "Level_giftBtn", "Level_close", "Gift_Level_OnClick")]
+	[InlineData("Exit_ChooseLevels", "Exit_Btn", "Exit_close", "ExitChooseLevels_OnClick")]
+	[InlineData("Arrow_Right", "Arrow_Right_Btn", "Arrow_Right_close", "Arrow_Right_OnClick")]
+	[InlineData("Arrow_Left", "Arrow_Left_Btn", "Arrow_Left_close", "Arrow_Left_OnClick")]
+	[InlineData("Open_HS", "HS_Btn", "HS_Close", "HS_OnClink")]
+	[InlineData("Open_Controls_Menu", "Open_ControlsBtn", "Open_ControlsClose", "Open_Controls_OnClink")]
+	public void GiftPopUpOpenedTwiceCallsTheActivityOncePerClick(string open, string gift, string close, string call)
+	{
+		Run("Hei_CallBack 2", "YunYS_CallBack 1", open, open);
+		Printed();
+		Run("click " + gift, "click " + close);
+		string said = Printed();
+		Assert.Equal(2, said.Split("activity: " + call).Length);
+		Assert.Equal(2, said.Split("activity: ShowAD_OnClink").Length);
+	}
+
+	[Theory]
 	[InlineData("2", "1", true)]
 	[InlineData("2", "2", false)]
 	[InlineData("0", "1", false)]
