@@ -13,7 +13,7 @@ public class GUIController : MonoBehaviour {
 	public static string YunYingShang="2";
 
 	public RawImage a;
-	string[] aa;
+	string[] imageUrls;
 
 	public GameObject Neitui_obj;
 	/// <summary>
@@ -126,9 +126,9 @@ public class GUIController : MonoBehaviour {
 	public void QieGe(string str)
 	{
 		string s = str;
-		aa = s.Split(new char[]{ '|'});
+		imageUrls = s.Split(new char[]{ '|'});
 
-		foreach (string item in aa)
+		foreach (string item in imageUrls)
 		{
 
 		}
@@ -142,16 +142,16 @@ public class GUIController : MonoBehaviour {
 		}
 
 
-		// Indexes aa with the static counter i. A callback that arrives before QieGe has filled
-		// aa, or with i past its end, throws here.
-		WWW www = new WWW ("" +aa[i]);
+		// Indexes imageUrls with the static counter i. A callback that arrives before QieGe has
+		// filled imageUrls, or with i past its end, throws here.
+		WWW www = new WWW ("" +imageUrls[i]);
 		
 		yield return www;
 		
 		a.texture = www.texture;
 		// This check runs only after the download finishes. By then NeiTui_CallBack has already
-		// incremented i, so it compares the incremented index against the last slot of aa.
-		if (i == aa.Length -1)
+		// incremented i, so it compares the incremented index against the last slot of imageUrls.
+		if (i == imageUrls.Length -1)
 		{
 			i = 0;
 		}
@@ -169,12 +169,12 @@ public class GUIController : MonoBehaviour {
 	/// <summary>
 	/// StartCoroutine runs TuPian up to its first yield before returning. So the native call and
 	/// the WWW request use the old value of i, and the increment below happens afterwards. Example:
-	/// with i at 0, aa[0] is requested, then i becomes 1 before the download completes.
+	/// with i at 0, imageUrls[0] is requested, then i becomes 1 before the download completes.
 	/// </summary>
 	public void NeiTui_CallBack(string str)
 	{
-		// Replaces aa with the '|'-separated pieces of str. An empty str still yields one empty
-		// piece.
+		// Replaces imageUrls with the '|'-separated pieces of str. An empty str still yields one
+		// empty piece.
 		QieGe (str);
 		StartCoroutine (TuPian());
 		i++;
