@@ -125,13 +125,7 @@ public class GUIController : MonoBehaviour {
 
 	public void QieGe(string str)
 	{
-		string s = str;
-		imageUrls = s.Split(new char[]{ '|'});
-
-		foreach (string item in imageUrls)
-		{
-
-		}
+		imageUrls = str.Split(new char[]{ '|'});
 	}
 	IEnumerator TuPian()
 	{
@@ -144,7 +138,7 @@ public class GUIController : MonoBehaviour {
 
 		// Indexes imageUrls with the static counter i. A callback that arrives before QieGe has
 		// filled imageUrls, or with i past its end, throws here.
-		WWW www = new WWW ("" +imageUrls[i]);
+		WWW www = new WWW (imageUrls[i]);
 		
 		yield return www;
 		
@@ -190,7 +184,7 @@ public class GUIController : MonoBehaviour {
 		// renamed, this line throws outside the menu scene.
 		if (GUIController.YunYingShang != "1") {
 			if (SceneManager.GetActiveScene().name != "menu") {
-				(GameObject.Find ("Canvas").transform.Find ("Video_Btn")).gameObject.SetActive (true);
+				GameObject.Find ("Canvas").transform.Find ("Video_Btn").gameObject.SetActive (true);
 			}
 		}
 
