@@ -7,9 +7,9 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// The jobs of GUIController, driven through the scenes the host builds, one test a job first.
+/// GUIController, driven through the scenes that the host builds.
 /// </summary>
-public class JobTests {
+public class GUIControllerTests {
 
 	static readonly Color Grey = new Color(0.44f, 0.44f, 0.44f, 1f);
 	static readonly Color White = new Color(1f, 1f, 1f, 1f);
@@ -17,7 +17,7 @@ public class JobTests {
 	readonly StringWriter output = new StringWriter();
 	readonly Host host;
 
-	public JobTests()
+	public GUIControllerTests()
 	{
 		foreach (string key in new[] { "Mute", "Controls_Joystick", "Controls_Swipe", "0HScoreHedge", "Admob_craft", "0HScoreStringHedge" })
 			PlayerPrefs.DeleteKey(key);
@@ -67,7 +67,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job1_StartInTheMenu()
+	public void StartInTheMenu()
 	{
 		PlayerPrefs.SetString("Mute", "Muting");
 		Time.timeScale = 0f;
@@ -84,7 +84,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job2_StartInALevel()
+	public void StartInALevel()
 	{
 		PlayerPrefs.SetString("Controls_Joystick", "cojo");
 		Load(1);
@@ -110,7 +110,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job3_HostStateGatesLevelButtons()
+	public void HostStateGatesLevelButtons()
 	{
 		PlayerPrefs.SetString("Controls_Swipe", "cosw");
 		Run("Hei_CallBack 1", "Level1_button");
@@ -120,7 +120,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job4_PromotionImage()
+	public void PromotionImage()
 	{
 		Run("NeiTui_CallBack " + Url("a.png", 3) + "|" + Url("b.png", 5) + "|");
 		Assert.Contains("activity: NeiTexture_OnClick 0", Printed());
@@ -141,7 +141,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job5_SoundIsKeptForTheNextScene()
+	public void SoundIsKeptForTheNextScene()
 	{
 		Run("Mute_Sound");
 		Assert.True(Gui.Button_Mute.activeSelf);
@@ -158,7 +158,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job6_ControlSchemeKeepsOneKeyAndMarksIt()
+	public void ControlSchemeKeepsOneKeyAndMarksIt()
 	{
 		Run("Open_Controls", "Controls_Joystick", "Chceck_Controls_Setup");
 		Assert.True(Gui.Panel_Controls.activeSelf);
@@ -171,7 +171,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job7_MenuScreensAndTheBackKey()
+	public void MenuScreensAndTheBackKey()
 	{
 		PlayerPrefs.SetString("0HScoreStringHedge", "12.5");
 		Run("Open_HS");
@@ -211,7 +211,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job8_GiftPopUp()
+	public void GiftPopUp()
 	{
 		Run("Hei_CallBack 2", "YunYS_CallBack 1", "Open_HS", "click HS_Btn");
 		Assert.True(Gui.HS_Obj.activeSelf);
@@ -254,7 +254,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job9_LevelLoadsAfterAnInterstitialAndHalfASecond()
+	public void LevelLoadsAfterAnInterstitialAndHalfASecond()
 	{
 		PlayerPrefs.SetString("Controls_Joystick", "cojo");
 		GUIController menu = Gui;
@@ -304,7 +304,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job10_PaidUnlockLoadsOnlyOnTheReplyZero()
+	public void PaidUnlockLoadsOnlyOnTheReplyZero()
 	{
 		PlayerPrefs.SetString("Controls_Swipe", "cosw");
 		Run("Level_random_button", "JieSuo_Random_CallBack 0");
@@ -335,7 +335,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job11_PauseResumeAndMenuFromPause()
+	public void PauseResumeAndMenuFromPause()
 	{
 		Load(1);
 		Run("Pause_Button");
